@@ -1,0 +1,168 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+
+public class ColorTransition : MonoBehaviour {
+
+	private Color previousGroundColor;
+	private Color previousBackgroundColor;
+
+	private Color lerpedgroundColor;
+	private Color lerpedBackgroundColor;
+
+	private float percent;
+
+	private List<Color> groundColor;
+	private List<Color> backgroundColor;
+
+	private Color nextGroundColor;
+	private Color nextBackgroundColor;
+
+	private float transitionTime = 0.3f;
+	private float minTimeBetweenTwoTransitions = 2;
+
+	private float initTime;
+
+	private bool inProgress;
+
+	private Material sharedMaterialBetweenBlocks;
+
+	// Use this for initialization
+	void Start () {
+		// Every block shares the starter block's material, so setting its colour once recolours
+		// every block.
+		GameObject starter = GameObject.FindGameObjectWithTag ("StarterBlock");
+		sharedMaterialBetweenBlocks = starter.GetComponent<Renderer> ().sharedMaterial;
+
+		float groundSaturationAndValue = 0.7f;
+		float ground1 = 1f;
+		// Twelve ground colours with hues 30 degrees apart, at saturation 1 and value 0.7. The min
+		// and max arguments are equal, so nothing here is random.
+		groundColor = new List<Color> {
+			                              UnityEngine.Random.ColorHSV (0 + 1 / 12f, 0 + 1 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue),
+			                              UnityEngine.Random.ColorHSV (0 + 2 / 12f, 0 + 2 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue),
+			                              UnityEngine.Random.ColorHSV (0 + 3 / 12f, 0 + 3 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue), 
+			                              UnityEngine.Random.ColorHSV (0 + 4 / 12f, 0 + 4 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue),
+			                              UnityEngine.Random.ColorHSV (0 + 5 / 12f, 0 + 5 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue),
+			                              UnityEngine.Random.ColorHSV (0 + 6 / 12f, 0 + 6 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue), 
+			                              UnityEngine.Random.ColorHSV (0 + 7 / 12f, 0 + 7 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue), 
+			                              UnityEngine.Random.ColorHSV (0 + 8 / 12f, 0 + 8 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue),
+			                              UnityEngine.Random.ColorHSV (0 + 9 / 12f, 0 + 9 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue), 
+			                              UnityEngine.Random.ColorHSV (0 + 10 / 12f, 0 + 10 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue),
+			                              UnityEngine.Random.ColorHSV (0 + 11 / 12f, 0 + 11 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue), 
+			                              UnityEngine.Random.ColorHSV (0 + 0 / 12f, 0 + 0 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue)};
+
+		float background1 = 1f;
+		float backgroundSaturationAndValue = 0.6f;
+		// The background colours use the same hues at saturation 0.6 and value 1.
+		backgroundColor = new List<Color>(){
+			UnityEngine.Random.ColorHSV (0 + 1 / 12f, 0 + 1 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1),
+			UnityEngine.Random.ColorHSV (0 + 2 / 12f, 0 + 2 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1),
+			UnityEngine.Random.ColorHSV (0 + 3 / 12f, 0 + 3 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1), 
+			UnityEngine.Random.ColorHSV (0 + 4 / 12f, 0 + 4 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1),
+			UnityEngine.Random.ColorHSV (0 + 5 / 12f, 0 + 5 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1),
+			UnityEngine.Random.ColorHSV (0 + 6 / 12f, 0 + 6 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1), 
+			UnityEngine.Random.ColorHSV (0 + 7 / 12f, 0 + 7 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1), 
+			UnityEngine.Random.ColorHSV (0 + 8 / 12f, 0 + 8 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1),
+			UnityEngine.Random.ColorHSV (0 + 9 / 12f, 0 + 9 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1), 
+			UnityEngine.Random.ColorHSV (0 + 10 / 12f, 0 + 10 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1),
+			UnityEngine.Random.ColorHSV (0 + 11 / 12f, 0 + 11 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1),
+			UnityEngine.Random.ColorHSV (0 + 0 / 12f, 0 + 0 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1)};
+
+		// The ground and background lists are walked with the same index, so they must stay the
+		// same length.
+		previousGroundColor = groundColor [0];
+		previousBackgroundColor = backgroundColor [0];
+
+		lerpedgroundColor = groundColor [0];
+		lerpedBackgroundColor = backgroundColor [0];
+
+		nextGroundColor = groundColor [1];
+		nextBackgroundColor = backgroundColor [1];
+
+		SetColors ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// The score can stay on a multiple of 25 for many frames. The gap of more than 2 seconds
+		// since the last start lets this fire only once per milestone.
+		if (GameController.Instance.Score != 0 && GameController.Instance.Score % 25 == 0) {
+			if (Time.time - initTime > minTimeBetweenTwoTransitions) {
+				Debug.Log ("dvcs");
+				CreateNewTransition ();
+			}
+		}
+
+		UpdateTransition ();
+	}
+
+	public void CreateNewTransition() {
+		// A transition already running is never restarted.
+		if (inProgress) {
+			return;
+		}
+
+		SoundController.Instance.PlayNextLevel ();
+
+		inProgress = true;
+		initTime = Time.time;
+		percent = 0;
+		SetNextColor ();
+	}
+
+	private void UpdateTransition() {
+		if (!inProgress)
+			return;
+
+		// The blend takes 0.3 seconds. The percent is clamped to 1 on the last frame.
+		percent = (Time.time - initTime) / transitionTime;
+
+		if (percent >= 1) {
+			inProgress = false;
+			percent = 1;
+		}
+
+		lerpedgroundColor = Color.Lerp (previousGroundColor, nextGroundColor, percent);
+		lerpedBackgroundColor = Color.Lerp (previousBackgroundColor, nextBackgroundColor, percent);
+
+		SetColors ();
+	}
+
+	private void SetNextColor() {
+		// IndexOf finds the first equal colour, so this needs all twelve colours to be distinct.
+		int index = this.groundColor.IndexOf (this.nextGroundColor);
+
+		// After the last colour, the cycle wraps back to the first.
+		if (index == groundColor.Count - 1) {			
+			previousGroundColor = groundColor [groundColor.Count - 1];
+			previousBackgroundColor = backgroundColor [backgroundColor.Count - 1];
+			nextGroundColor = groundColor [0];
+			nextBackgroundColor = backgroundColor [0];
+
+			return;
+		}
+
+		previousGroundColor = groundColor [index];
+		previousBackgroundColor = backgroundColor [index];
+		nextGroundColor = groundColor [index + 1];
+		nextBackgroundColor = backgroundColor [index + 1];
+	}
+
+	/// <summary>
+	/// Only the RGB channels of the background are copied, so its sprite keeps its own alpha.
+	/// </summary>
+	void SetColors() {
+		sharedMaterialBetweenBlocks.color = lerpedgroundColor;
+
+		GameObject gameObjectBackground = GameObject.FindGameObjectWithTag ("background");
+		Color colorBackground = gameObjectBackground.GetComponent<SpriteRenderer> ().color;
+
+		colorBackground.r = lerpedBackgroundColor.r;
+		colorBackground.b = lerpedBackgroundColor.b;
+		colorBackground.g = lerpedBackgroundColor.g;
+
+		gameObjectBackground.GetComponent<SpriteRenderer> ().color = colorBackground;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class InitPlayerSkin : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		Debug.Log ("player");
+	}
+}
