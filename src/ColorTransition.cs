@@ -77,8 +77,8 @@ public class ColorTransition : MonoBehaviour {
 		lerpedgroundColor = groundColor [0];
 		lerpedBackgroundColor = backgroundColor [0];
 
-		nextGroundColor = groundColor [1];
-		nextBackgroundColor = backgroundColor [1];
+		nextGroundColor = groundColor [0];
+		nextBackgroundColor = backgroundColor [0];
 
 		SetColors ();
 	}
