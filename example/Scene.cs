@@ -17,12 +17,14 @@ public class Scene {
 		GameObject starter = new GameObject ("Starter Block") { tag = "StarterBlock" };
 		starter.AddComponent<Renderer> ().sharedMaterial = ground;
 		starter.AddComponent<Rigidbody> ().isKinematic = true;
+		starter.AddComponent<Collider> ().size = new Vector3 (4, 0.4f, 4);
 
 		new GameObject ("Background") { tag = "background" }.AddComponent<SpriteRenderer> ();
 
 		GameObject ball = new GameObject ("Ball");
 		ball.transform.position = new Vector3 (0, 0.3f, 0);
 		ball.AddComponent<Rigidbody> ();
+		ball.AddComponent<Collider> ().size = new Vector3 (0.2f, 0.2f, 0.2f);
 		ball.AddComponent<PlayerController> ();
 		ball.AddComponent<InitPlayerSkin> ();
 
@@ -54,6 +56,7 @@ public class Scene {
 		GameObject body = Child (name + " Body", step);
 		body.transform.localScale = size;
 		body.AddComponent<Renderer> ().sharedMaterial = ground;
+		body.AddComponent<Collider> ();
 		body.AddComponent<DroppingTheGround> ();
 
 		Engine.Asset (step);
@@ -64,9 +67,14 @@ public class Scene {
 		GameObject gem = Prefab ("Gem");
 		gem.AddComponent<AnimationScaleTo> ();
 
+		// The gem stands on its step, clear of it.
 		GameObject body = Child ("Gem Body", gem);
+		body.transform.localPosition = new Vector3 (0, 0.15f, 0);
 		body.AddComponent<Rigidbody> ().isKinematic = true;
 		body.AddComponent<Renderer> ().sharedMaterial = new Material ();
+		Collider trigger = body.AddComponent<Collider> ();
+		trigger.size = new Vector3 (0.3f, 0.3f, 0.3f);
+		trigger.isTrigger = true;
 		body.AddComponent<BonusRotation> ().speed = 1;
 		ConsumeBonus consumeBonus = body.AddComponent<ConsumeBonus> ();
 		consumeBonus.diamondExplosion = new GameObject ("Diamond Explosion");

@@ -11,7 +11,15 @@ namespace UnityEngine {
 		public Vector3 velocity;
 	}
 
+	// A box centred on its object, its size in the object's local space.
 	public class Collider : Component {
+
+		public Vector3 size = new Vector3 (1, 1, 1);
+		public bool isTrigger;
+
+		internal Rigidbody Body => GetComponentInParent<Rigidbody> ();
+		internal Vector3 Center => transform.position;
+		internal Vector3 Half => Vector3.Scale (size, transform.lossyScale) * 0.5f;
 	}
 
 	public class Collision {
