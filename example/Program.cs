@@ -4,16 +4,20 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
-/// Plays the game at 60 frames a second. Each line read is a tap.
+/// Plays the game at 60 frames a second. Each line read is a tap; the line "toggle" clicks the
+/// scene's toggle.
 /// </summary>
 public static class Program {
 
 	const float FrameTime = 1 / 60f;
 
 	public static void Main() {
-		Scene.Build (Environment.TickCount);
+		CustomToggle toggle = Scene.Build (Environment.TickCount).toggle;
+		toggle.OnToggleEnabled += () => Console.WriteLine ("toggle: enabled");
+		toggle.OnToggleDisabled += () => Console.WriteLine ("toggle: disabled");
 
 		ConcurrentQueue<string> lines = new ConcurrentQueue<string> ();
 		bool inputEnded = false;
@@ -27,7 +31,11 @@ public static class Program {
 		float nextReport = 0;
 		while (true) {
 			if (lines.TryDequeue (out string line)) {
-				Engine.Tap ();
+				if (line.Trim () == "toggle") {
+					toggle.GetComponent<Button> ().onClick.Invoke ();
+				} else {
+					Engine.Tap ();
+				}
 			}
 			Engine.Frame (FrameTime);
 

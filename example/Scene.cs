@@ -44,7 +44,32 @@ public class Scene {
 		sound.nextLevelSound = new AudioClip { name = "next level" };
 		controllers.AddComponent<ColorTransition> ();
 
-		return new Scene ();
+		return new Scene { toggle = Toggle () };
+	}
+
+	// A sliding switch, off, its knob at x = -20.
+	static CustomToggle Toggle() {
+		GameObject switchObject = Ui ("Toggle", null);
+		switchObject.AddComponent<Button> ();
+		CustomToggle toggle = switchObject.AddComponent<CustomToggle> ();
+		toggle.toggleBackground = Ui ("Toggle Background", switchObject).AddComponent<Image> ();
+		toggle.toggleBorder = Ui ("Toggle Border", switchObject).AddComponent<Image> ();
+		toggle.toggleCircle = Ui ("Toggle Circle", switchObject).AddComponent<Image> ();
+		toggle.toggleCircle.GetComponent<RectTransform> ().localPosition = new Vector3 (-20, 0, 0);
+		toggle.toggleBackgroundEnabled = new Color (0.3f, 0.8f, 0.4f);
+		toggle.toggleBackgroundDisabled = new Color (0.6f, 0.6f, 0.6f);
+		toggle.toggleBorderEnabled = new Color (0.2f, 0.6f, 0.3f);
+		toggle.toggleBorderDisabled = new Color (0.4f, 0.4f, 0.4f);
+		toggle.toggleCircleEnabled = new Color (1, 1, 1);
+		toggle.toggleCircledDisabled = new Color (0.9f, 0.9f, 0.9f);
+		return toggle;
+	}
+
+	static GameObject Ui(string name, GameObject parent) {
+		GameObject ui = new GameObject (name);
+		ui.AddComponent<RectTransform> ();
+		ui.transform.parent = parent?.transform;
+		return ui;
 	}
 
 	// A step grows in from scale zero; child 0 is the step itself.
