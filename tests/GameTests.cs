@@ -21,6 +21,19 @@ public class GameTests {
 		Engine.Frame (FrameTime);
 	}
 
+	// What the game prints while the action runs.
+	internal static string Output(Action action) {
+		StringWriter output = new StringWriter ();
+		TextWriter console = Console.Out;
+		Console.SetOut (output);
+		try {
+			action ();
+		} finally {
+			Console.SetOut (console);
+		}
+		return output.ToString ();
+	}
+
 	internal static List<Block> Blocks() {
 		return LevelFactory.Instance.GetLevel ().GetPatterns ().SelectMany (pattern => pattern.GetBlocks ()).ToList ();
 	}
@@ -85,21 +98,16 @@ public class GameTests {
 		Run (2);
 		Color first = GroundColor ();
 		Tap ();
-		StringWriter output = new StringWriter ();
-		TextWriter console = Console.Out;
-		Console.SetOut (output);
-		try {
+		string output = Output (() => {
 			for (int i = 0; i < 24; i++) Tap ();
 			Run (0.5f);
 			AssertColor (first, GroundColor ());
 			Tap ();
 			Run (0.5f);
-		} finally {
-			Console.SetOut (console);
-		}
+		});
 
 		Assert.Equal (25, GameController.Instance.Score);
-		Assert.Contains ("sound: next level", output.ToString ());
+		Assert.Contains ("sound: next level", output);
 		AssertColor (UnityEngine.Random.ColorHSV (2 / 12f, 2 / 12f, 1, 1, 0.7f, 0.7f), GroundColor ());
 		Color background = GameObject.FindGameObjectWithTag ("background").GetComponent<SpriteRenderer> ().color;
 		AssertColor (UnityEngine.Random.ColorHSV (2 / 12f, 2 / 12f, 0.6f, 0.6f, 1, 1), background);

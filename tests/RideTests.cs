@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -67,18 +66,13 @@ public class RideTests {
 
 	[Fact]
 	public void RunningIntoAGemPlaysTheBonusAndAddsTwoPoints() {
-		StringWriter output = new StringWriter ();
-		TextWriter console = Console.Out;
-		Console.SetOut (output);
-		try {
+		string output = Output (() => {
 			StartRun (1);
 			Ride (() => GameController.Instance.Score > turns);
-		} finally {
-			Console.SetOut (console);
-		}
+		});
 
 		Assert.Equal (turns + 2, GameController.Instance.Score);
-		Assert.Single (output.ToString ().Split ('\n'), line => line == "sound: bonus");
+		Assert.Single (output.Split ('\n'), line => line == "sound: bonus");
 	}
 
 	[Fact]
