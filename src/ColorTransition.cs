@@ -22,6 +22,7 @@ public class ColorTransition : MonoBehaviour {
 	private float minTimeBetweenTwoTransitions = 2;
 
 	private float initTime;
+	private int lastTransitionScore;
 
 	private bool inProgress;
 
@@ -86,11 +87,12 @@ public class ColorTransition : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// The score can stay on a multiple of 25 for many frames. The gap of more than 2 seconds
-		// since the last start lets this fire only once per milestone.
+		// The score can stay on a multiple of 25 for many frames. The score of the last start lets
+		// this fire only once per milestone.
 		if (GameController.Instance.Score != 0 && GameController.Instance.Score % 25 == 0) {
-			if (Time.time - initTime > minTimeBetweenTwoTransitions) {
+			if (Time.time - initTime > minTimeBetweenTwoTransitions && GameController.Instance.Score != lastTransitionScore) {
 				Debug.Log ("dvcs");
+				lastTransitionScore = GameController.Instance.Score;
 				CreateNewTransition ();
 			}
 		}

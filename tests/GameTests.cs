@@ -103,11 +103,12 @@ public class GameTests {
 			Run (0.5f);
 			AssertColor (first, GroundColor ());
 			Tap ();
-			Run (0.5f);
+			Run (5);
 		});
 
+		// The score stays at 25 for more than two seconds: the colours move on once.
 		Assert.Equal (25, GameController.Instance.Score);
-		Assert.Contains ("sound: next level", output);
+		Assert.Single (output.Split ('\n'), line => line == "sound: next level");
 		AssertColor (UnityEngine.Random.ColorHSV (2 / 12f, 2 / 12f, 1, 1, 0.7f, 0.7f), GroundColor ());
 		Color background = GameObject.FindGameObjectWithTag ("background").GetComponent<SpriteRenderer> ().color;
 		AssertColor (UnityEngine.Random.ColorHSV (2 / 12f, 2 / 12f, 0.6f, 0.6f, 1, 1), background);

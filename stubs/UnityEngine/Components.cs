@@ -16,6 +16,7 @@ namespace UnityEngine {
 
 		public Vector3 size = new Vector3 (1, 1, 1);
 		public bool isTrigger;
+		public bool enabled = true;
 
 		internal Rigidbody Body => GetComponentInParent<Rigidbody> ();
 		internal Vector3 Center => transform.position;

@@ -19,7 +19,7 @@ namespace UnityEngine {
 
 		// Moves the bodies that are not kinematic, then sends the messages of what they touch.
 		internal static void Step (float seconds) {
-			List<Collider> boxes = Engine.Live<Collider> ();
+			List<Collider> boxes = Engine.Live<Collider> ().FindAll (box => box.enabled);
 			foreach (Rigidbody body in Engine.Live<Rigidbody> ()) {
 				if (!body.isKinematic) Fall (body, boxes, seconds);
 			}
