@@ -20,7 +20,7 @@ public abstract class Block {
 		this.scale = scale;
 		this.blockGameObject = blockGameObject;
 
-		(blockGameObject.AddComponent(typeof(BlockRefMonoBehaviour)) as BlockRefMonoBehaviour).block = this;
+		blockGameObject.AddComponent<BlockRefMonoBehaviour>().block = this;
 	}
 
 	/*
@@ -29,7 +29,7 @@ public abstract class Block {
 	public virtual void AddDiamond() { 
 		// About 30% of blocks get a gem.
 		if (Random.value < gemstoneRate) {
-			gemstoneGameObject = Object.Instantiate (BlockFactory.Instance.gemstonePrefab, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+			gemstoneGameObject = Object.Instantiate (BlockFactory.Instance.gemstonePrefab, new Vector3(0, 0, 0), Quaternion.identity);
 			// Sits the gem 0.6 times the block's scaled height above the block's centre.
 			gemstoneGameObject.transform.position = new Vector3 (blockGameObject.transform.position.x, blockGameObject.transform.position.y + 0.6f * referenceSize.y * scale.y, blockGameObject.transform.position.z);
 

@@ -44,7 +44,7 @@ public class BlockFactory: MonoBehaviour {
 	public GameObject CreateGameObject(GameObject prefab) {
 		// Each copy is placed at the position stored in its prefab. The Pattern then moves it into
 		// place.
-		GameObject block = Instantiate (prefab, prefab.transform.position, Quaternion.identity) as GameObject;
+		GameObject block = Instantiate (prefab, prefab.transform.position, Quaternion.identity);
 
 		return block;
 	}
