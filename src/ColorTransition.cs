@@ -7,7 +7,7 @@ public class ColorTransition : MonoBehaviour {
 	private Color previousGroundColor;
 	private Color previousBackgroundColor;
 
-	private Color lerpedgroundColor;
+	private Color lerpedGroundColor;
 	private Color lerpedBackgroundColor;
 
 	private float percent;
@@ -35,47 +35,47 @@ public class ColorTransition : MonoBehaviour {
 		GameObject starter = GameObject.FindGameObjectWithTag ("StarterBlock");
 		sharedMaterialBetweenBlocks = starter.GetComponent<Renderer> ().sharedMaterial;
 
-		float groundSaturationAndValue = 0.7f;
-		float ground1 = 1f;
+		float groundValue = 0.7f;
+		float groundSaturation = 1f;
 		// Twelve ground colours with hues 30 degrees apart, at saturation 1 and value 0.7. The min
 		// and max arguments are equal, so nothing here is random.
 		groundColor = new List<Color> {
-			                              UnityEngine.Random.ColorHSV (0 + 1 / 12f, 0 + 1 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue),
-			                              UnityEngine.Random.ColorHSV (0 + 2 / 12f, 0 + 2 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue),
-			                              UnityEngine.Random.ColorHSV (0 + 3 / 12f, 0 + 3 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue), 
-			                              UnityEngine.Random.ColorHSV (0 + 4 / 12f, 0 + 4 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue),
-			                              UnityEngine.Random.ColorHSV (0 + 5 / 12f, 0 + 5 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue),
-			                              UnityEngine.Random.ColorHSV (0 + 6 / 12f, 0 + 6 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue), 
-			                              UnityEngine.Random.ColorHSV (0 + 7 / 12f, 0 + 7 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue), 
-			                              UnityEngine.Random.ColorHSV (0 + 8 / 12f, 0 + 8 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue),
-			                              UnityEngine.Random.ColorHSV (0 + 9 / 12f, 0 + 9 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue), 
-			                              UnityEngine.Random.ColorHSV (0 + 10 / 12f, 0 + 10 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue),
-			                              UnityEngine.Random.ColorHSV (0 + 11 / 12f, 0 + 11 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue), 
-			                              UnityEngine.Random.ColorHSV (0 + 0 / 12f, 0 + 0 / 12f, ground1, ground1, groundSaturationAndValue, groundSaturationAndValue)};
+			                              UnityEngine.Random.ColorHSV (0 + 1 / 12f, 0 + 1 / 12f, groundSaturation, groundSaturation, groundValue, groundValue),
+			                              UnityEngine.Random.ColorHSV (0 + 2 / 12f, 0 + 2 / 12f, groundSaturation, groundSaturation, groundValue, groundValue),
+			                              UnityEngine.Random.ColorHSV (0 + 3 / 12f, 0 + 3 / 12f, groundSaturation, groundSaturation, groundValue, groundValue), 
+			                              UnityEngine.Random.ColorHSV (0 + 4 / 12f, 0 + 4 / 12f, groundSaturation, groundSaturation, groundValue, groundValue),
+			                              UnityEngine.Random.ColorHSV (0 + 5 / 12f, 0 + 5 / 12f, groundSaturation, groundSaturation, groundValue, groundValue),
+			                              UnityEngine.Random.ColorHSV (0 + 6 / 12f, 0 + 6 / 12f, groundSaturation, groundSaturation, groundValue, groundValue), 
+			                              UnityEngine.Random.ColorHSV (0 + 7 / 12f, 0 + 7 / 12f, groundSaturation, groundSaturation, groundValue, groundValue), 
+			                              UnityEngine.Random.ColorHSV (0 + 8 / 12f, 0 + 8 / 12f, groundSaturation, groundSaturation, groundValue, groundValue),
+			                              UnityEngine.Random.ColorHSV (0 + 9 / 12f, 0 + 9 / 12f, groundSaturation, groundSaturation, groundValue, groundValue), 
+			                              UnityEngine.Random.ColorHSV (0 + 10 / 12f, 0 + 10 / 12f, groundSaturation, groundSaturation, groundValue, groundValue),
+			                              UnityEngine.Random.ColorHSV (0 + 11 / 12f, 0 + 11 / 12f, groundSaturation, groundSaturation, groundValue, groundValue), 
+			                              UnityEngine.Random.ColorHSV (0 + 0 / 12f, 0 + 0 / 12f, groundSaturation, groundSaturation, groundValue, groundValue)};
 
-		float background1 = 1f;
-		float backgroundSaturationAndValue = 0.6f;
+		float backgroundValue = 1f;
+		float backgroundSaturation = 0.6f;
 		// The background colours use the same hues at saturation 0.6 and value 1.
 		backgroundColor = new List<Color>(){
-			UnityEngine.Random.ColorHSV (0 + 1 / 12f, 0 + 1 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1),
-			UnityEngine.Random.ColorHSV (0 + 2 / 12f, 0 + 2 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1),
-			UnityEngine.Random.ColorHSV (0 + 3 / 12f, 0 + 3 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1), 
-			UnityEngine.Random.ColorHSV (0 + 4 / 12f, 0 + 4 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1),
-			UnityEngine.Random.ColorHSV (0 + 5 / 12f, 0 + 5 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1),
-			UnityEngine.Random.ColorHSV (0 + 6 / 12f, 0 + 6 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1), 
-			UnityEngine.Random.ColorHSV (0 + 7 / 12f, 0 + 7 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1), 
-			UnityEngine.Random.ColorHSV (0 + 8 / 12f, 0 + 8 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1),
-			UnityEngine.Random.ColorHSV (0 + 9 / 12f, 0 + 9 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1), 
-			UnityEngine.Random.ColorHSV (0 + 10 / 12f, 0 + 10 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1),
-			UnityEngine.Random.ColorHSV (0 + 11 / 12f, 0 + 11 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1),
-			UnityEngine.Random.ColorHSV (0 + 0 / 12f, 0 + 0 / 12f, backgroundSaturationAndValue, backgroundSaturationAndValue, background1, background1)};
+			UnityEngine.Random.ColorHSV (0 + 1 / 12f, 0 + 1 / 12f, backgroundSaturation, backgroundSaturation, backgroundValue, backgroundValue),
+			UnityEngine.Random.ColorHSV (0 + 2 / 12f, 0 + 2 / 12f, backgroundSaturation, backgroundSaturation, backgroundValue, backgroundValue),
+			UnityEngine.Random.ColorHSV (0 + 3 / 12f, 0 + 3 / 12f, backgroundSaturation, backgroundSaturation, backgroundValue, backgroundValue), 
+			UnityEngine.Random.ColorHSV (0 + 4 / 12f, 0 + 4 / 12f, backgroundSaturation, backgroundSaturation, backgroundValue, backgroundValue),
+			UnityEngine.Random.ColorHSV (0 + 5 / 12f, 0 + 5 / 12f, backgroundSaturation, backgroundSaturation, backgroundValue, backgroundValue),
+			UnityEngine.Random.ColorHSV (0 + 6 / 12f, 0 + 6 / 12f, backgroundSaturation, backgroundSaturation, backgroundValue, backgroundValue), 
+			UnityEngine.Random.ColorHSV (0 + 7 / 12f, 0 + 7 / 12f, backgroundSaturation, backgroundSaturation, backgroundValue, backgroundValue), 
+			UnityEngine.Random.ColorHSV (0 + 8 / 12f, 0 + 8 / 12f, backgroundSaturation, backgroundSaturation, backgroundValue, backgroundValue),
+			UnityEngine.Random.ColorHSV (0 + 9 / 12f, 0 + 9 / 12f, backgroundSaturation, backgroundSaturation, backgroundValue, backgroundValue), 
+			UnityEngine.Random.ColorHSV (0 + 10 / 12f, 0 + 10 / 12f, backgroundSaturation, backgroundSaturation, backgroundValue, backgroundValue),
+			UnityEngine.Random.ColorHSV (0 + 11 / 12f, 0 + 11 / 12f, backgroundSaturation, backgroundSaturation, backgroundValue, backgroundValue),
+			UnityEngine.Random.ColorHSV (0 + 0 / 12f, 0 + 0 / 12f, backgroundSaturation, backgroundSaturation, backgroundValue, backgroundValue)};
 
 		// The ground and background lists are walked with the same index, so they must stay the
 		// same length.
 		previousGroundColor = groundColor [0];
 		previousBackgroundColor = backgroundColor [0];
 
-		lerpedgroundColor = groundColor [0];
+		lerpedGroundColor = groundColor [0];
 		lerpedBackgroundColor = backgroundColor [0];
 
 		nextGroundColor = groundColor [0];
@@ -126,7 +126,7 @@ public class ColorTransition : MonoBehaviour {
 			percent = 1;
 		}
 
-		lerpedgroundColor = Color.Lerp (previousGroundColor, nextGroundColor, percent);
+		lerpedGroundColor = Color.Lerp (previousGroundColor, nextGroundColor, percent);
 		lerpedBackgroundColor = Color.Lerp (previousBackgroundColor, nextBackgroundColor, percent);
 
 		SetColors ();
@@ -156,7 +156,7 @@ public class ColorTransition : MonoBehaviour {
 	/// Only the RGB channels of the background are copied, so its sprite keeps its own alpha.
 	/// </summary>
 	void SetColors() {
-		sharedMaterialBetweenBlocks.color = lerpedgroundColor;
+		sharedMaterialBetweenBlocks.color = lerpedGroundColor;
 
 		GameObject gameObjectBackground = GameObject.FindGameObjectWithTag ("background");
 		Color colorBackground = gameObjectBackground.GetComponent<SpriteRenderer> ().color;

@@ -74,7 +74,7 @@ public class CustomToggle:MonoBehaviour {
 		// Removes every listener on the button, including any added by other scripts, not only
 		// Switch.
 		GetComponent<Button>().onClick.RemoveAllListeners();
-		StartCoroutine(CircleTranslaton());
+		StartCoroutine(CircleTranslation());
     }
 
 	/// <summary>
@@ -102,7 +102,7 @@ public class CustomToggle:MonoBehaviour {
     /// <summary>
     /// Slides the knob from x to -x over 0.4 seconds. For example, x = 20 runs from 20 to -20.
     /// </summary>
-    IEnumerator CircleTranslaton()
+    IEnumerator CircleTranslation()
     {
         gameObject.SetActive(true);
         float elapsedTime = 0f;

@@ -22,11 +22,11 @@ public class PlusTwoAnimation : MonoBehaviour {
 
 		transform.position = Vector3.Lerp (startPosition, endPosition, percentComplete);
 
-		Color my_var_color = GetComponent<SpriteRenderer> ().color;
+		Color color = GetComponent<SpriteRenderer> ().color;
 
-		my_var_color.a = Mathf.Lerp (1, 0, percentComplete);
+		color.a = Mathf.Lerp (1, 0, percentComplete);
 
-		GetComponent<SpriteRenderer> ().color = my_var_color;
+		GetComponent<SpriteRenderer> ().color = color;
 
 		// The object is destroyed after the full 2 seconds.
 		if (Time.time - startTime >= animationTime) {
