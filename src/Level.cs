@@ -79,7 +79,7 @@ public abstract class Level {
 			return null;
 		}
 
-		Block temp = null;
+		Block previousBlock = null;
 		Pattern[] patternsClone = patterns.ToArray ();
 
 		foreach (Pattern pattern in patternsClone) {
@@ -88,10 +88,10 @@ public abstract class Level {
 			foreach (Block block in blocksClone) {
 
 				if (block.Equals (block_repere)) {
-					return temp;
+					return previousBlock;
 				}
 
-				temp = block;
+				previousBlock = block;
 			}
 		}
 
